@@ -720,8 +720,9 @@ namespace DA_CharGenMorphCompiler
                     var i_dupeCounter = 1;
 
                     // The backup folder is named after the file's parent directory. For
-                    // ...\override\modA\chargenmorphcfg.xml, array[Length - 2] is "modA".
-                    var array = Regex.Split(treeView_DetectedXmls.Nodes["Files"].Nodes[r].Text, @"\\");
+                    // ...\override\modA\chargenmorphcfg.xml, array[Length - 2] is "modA". Either
+                    // separator splits, as Mono lists paths with '/'.
+                    var array = Regex.Split(treeView_DetectedXmls.Nodes["Files"].Nodes[r].Text, @"[\\/]");
                     var s_parDuringBU = array[array.Length - 2];
                     // When two mods share a parent folder name, later copies go to modA_1, modA_2
                     // and so on; the loop takes the first suffix not yet used in this run's
@@ -1009,6 +1010,8 @@ namespace DA_CharGenMorphCompiler
                 ws.Reset();
                 ws.Encoding = Encoding.UTF8;
                 ws.Indent = true;
+                // The cut below counts on "\r\n" line ends, which Mono does not write by default.
+                ws.NewLineChars = "\r\n";
 
                 var textWriter = XmlWriter.Create(xs, ws);
                 // Serialize the xml file
@@ -3265,9 +3268,10 @@ namespace DA_CharGenMorphCompiler
 
         public static Boolean IsEncryptedPRC(String s_filename)
         {
-            // This is a case-sensitive path test only. A file under ...\Addins\dao_prc_x\ returns
-            // true, while one under \DAO_PRC_x\ returns false.
-            if (s_filename.IndexOf(@"\dao_prc") == -1)
+            // This is a case-sensitive path test only. A file under ...\Addins\dao_prc_x\ (or
+            // .../dao_prc_x/ as Mono lists it) returns true, while one under \DAO_PRC_x\ returns
+            // false.
+            if (!Regex.IsMatch(s_filename, @"[\\/]dao_prc"))
             {
                 return false;
             }

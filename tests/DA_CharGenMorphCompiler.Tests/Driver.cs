@@ -66,9 +66,19 @@ namespace DA_CharGenMorphCompiler.Tests
             return (T)typeof(FrmMain).GetField(s_field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>
+        ///     Opens the tab that holds the button, as a user must, and clicks the button.
+        /// </summary>
         public static void Click(FrmMain form, String s_button)
         {
-            Get<Button>(form, s_button).PerformClick();
+            var button = Get<Button>(form, s_button);
+            var page = button.Parent;
+            while (!(page is TabPage))
+            {
+                page = page.Parent;
+            }
+            Get<TabControl>(form, "tabControl1").SelectedTab = (TabPage)page;
+            button.PerformClick();
             Application.DoEvents();
         }
 
@@ -121,6 +131,8 @@ namespace DA_CharGenMorphCompiler.Tests
     {
         public readonly List<String> Messages = new List<String>();
         public DialogResult Answer = DialogResult.Yes;
+        // The name typed into a file dialog before Save is pressed.
+        public String SaveAs;
         private readonly Timer timer = new Timer {Interval = 20};
 
         public Answerer()
@@ -131,12 +143,23 @@ namespace DA_CharGenMorphCompiler.Tests
                 {
                     if (form.GetType().Name == "MessageBoxForm" && form.Visible && form.DialogResult == DialogResult.None)
                     {
-                        Messages.Add((String)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        Messages.Add((String)Field(form.GetType(), "msgbox_text").GetValue(form));
                         form.DialogResult = Answer;
+                    }
+                    if (form.GetType().Name == "DialogForm" && form.Visible && SaveAs != null)
+                    {
+                        var dialog = Field(form.GetType(), "owner").GetValue(form);
+                        ((ComboBox)Field(typeof(FileDialog), "fileNameComboBox").GetValue(dialog)).Text = SaveAs;
+                        ((Button)Field(typeof(FileDialog), "openSaveButton").GetValue(dialog)).PerformClick();
                     }
                 }
             };
             timer.Start();
+        }
+
+        private static FieldInfo Field(Type type, String s_name)
+        {
+            return type.GetField(s_name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         public void Dispose()
