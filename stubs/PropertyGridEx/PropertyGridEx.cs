@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
 
 namespace PropertyGridEx
 {
@@ -132,7 +131,7 @@ namespace PropertyGridEx
             };
             if (property.UseFolderBrowser)
             {
-                l_Attributes.Add(new EditorAttribute(typeof(FolderNameEditor), typeof(UITypeEditor)));
+                l_Attributes.Add(new EditorAttribute(typeof(FolderBrowserEditor), typeof(UITypeEditor)));
             }
             return l_Attributes.ToArray();
         }
@@ -175,6 +174,25 @@ namespace PropertyGridEx
         public override bool ShouldSerializeValue(Object component)
         {
             return false;
+        }
+    }
+
+    /// <summary>
+    ///     Picks the value of a row in a folder browser.
+    /// </summary>
+    internal class FolderBrowserEditor : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        public override Object EditValue(ITypeDescriptorContext context, IServiceProvider provider, Object value)
+        {
+            using (var dialog = new FolderBrowserDialog {SelectedPath = value as String})
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.SelectedPath : value;
+            }
         }
     }
 }
