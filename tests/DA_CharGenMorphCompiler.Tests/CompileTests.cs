@@ -39,7 +39,7 @@ namespace DA_CharGenMorphCompiler.Tests
                              File.ReadAllText(Path.Combine(s_stamp, "modA_1", "chargenmorphcfg.xml")).Length,
                     "<morph_config><heads><human_male><resource name=\"a.mop\"/><resource name=\"b.mop\"/></human_male></heads><skins><resource name=\"s1\"/></skins></morph_config>".Length +
                     "<morph_config><heads><human_male><resource name=\"b.mop\"/><resource name=\"c.mop\"/></human_male></heads><skins><resource name=\"s1\"/><resource name=\"s2\"/></skins></morph_config>".Length);
-                Assert.Equal(1, Driver.Get<TreeView>(form, "treeView_DetectedXmls").Nodes["Files"].Nodes.Count);
+                Assert.Single(Driver.Get<TreeView>(form, "treeView_DetectedXmls").Nodes["Files"].Nodes);
                 Assert.Equal(4, Driver.Get<TreeView>(form, "treeView_FinalStruct").Nodes["Heads - Human Male Head"].Nodes.Count);
             }
         }
