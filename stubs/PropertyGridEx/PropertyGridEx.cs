@@ -67,12 +67,12 @@ namespace PropertyGridEx
 
     public class CustomProperty
     {
-        public String Name;
+        public String Name { get; set; }
         public Object Value { get; set; }
-        public bool IsReadOnly;
-        public String Category;
-        public String Description;
-        public bool Visible;
+        public bool IsReadOnly { get; set; }
+        public String Category { get; set; }
+        public String Description { get; set; }
+        public bool Visible { get; set; }
         public bool UseFolderBrowser { get; set; }
     }
 

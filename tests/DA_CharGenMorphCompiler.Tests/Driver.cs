@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using DA_CharGenMorphCompiler;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -35,6 +34,8 @@ namespace DA_CharGenMorphCompiler.Tests
         /// </summary>
         public static void Reset()
         {
+            // The home folder comes from tests.runsettings; a real one is never emptied.
+            Assert.EndsWith(Path.Combine("DA_CharGenMorphCompiler.Tests", "home"), s_home);
             if (Directory.Exists(s_home))
             {
                 Directory.Delete(s_home, true);
