@@ -226,10 +226,10 @@ namespace DA_CharGenMorphCompiler
                     }
 
                     // Populate Path Fields in Path Configuration tab.
-                    if (!String.IsNullOrWhiteSpace(OverridePath))
+                    if (!String.IsNullOrWhiteSpace(ini_file["Paths"]["OverrideDir"] + ini_file["Paths"]["DA2OverrideDir"]))
                     {
-                        // Filled only when the active mode's path is set; a blank path leaves
-                        // whatever the first-run branch put in the grid.
+                        // Filled when either mode's path is set, so that saving the grid keeps the
+                        // other mode's path when the active one is blank.
                         propertyGridEx1.Item[0].Value = ini_file["Paths"]["OverrideDir"];
                         propertyGridEx1.Item[1].Value = ini_file["Paths"]["DA2OverrideDir"];
                     }
@@ -564,9 +564,9 @@ namespace DA_CharGenMorphCompiler
                     {
                         // XmlSerializer reports where parsing failed as "(line, position)" in its
                         // message. A message ending "(3, 15)." gives array[0] = "3" and array[1] =
-                        // " 15".
+                        // " 15"; a message without them gives an empty string.
                         var linePosStart = ex.Message.IndexOf("(") + 1;
-                        var linePosEnd = ex.Message.IndexOf(")");
+                        var linePosEnd = Math.Max(ex.Message.IndexOf(")"), linePosStart);
                         var linePosition = ex.Message.Substring(linePosStart, linePosEnd - linePosStart);
                         var array = linePosition.Split(',');
                         s_extraMessage = ex.Data.Contains("FileDeserializeError")
@@ -793,18 +793,15 @@ namespace DA_CharGenMorphCompiler
             }
             catch (Exception ex)
             {
-                // Errors are logged and shown but not rethrown, so a failed copy does not stop the
-                // caller's remaining steps.
+                // Errors are logged and rethrown, so a failed copy stops the caller before it
+                // deletes the originals or reports success; the caller shows the error.
                 global_sing.Log(ex.Message + "\n" +
                                 ex.Data + "\n" +
                                 ex.InnerException + "\n" +
                                 ex.Source + "\n" +
                                 ex.StackTrace + "\n" +
                                 ex.TargetSite);
-                MessageBox.Show(ex.Message + "\n" +
-                                ex.Data + "\n" +
-                                ex.GetBaseException() + "\n" +
-                                ex.InnerException);
+                throw;
             }
         }
 
@@ -3243,8 +3240,22 @@ namespace DA_CharGenMorphCompiler
                         (Application.StartupPath + @"\chargenmorphcfg.xml"))
                     {
                         UpdateStatusBar("Copying fixed chargenmorphcfg.xml to override directory");
-                        CopyFileTo(Application.StartupPath + @"\chargenmorphcfg.xml",
-                            OverridePath + @"\chargenmorphcfg.xml");
+                        try
+                        {
+                            CopyFileTo(Application.StartupPath + @"\chargenmorphcfg.xml",
+                                OverridePath + @"\chargenmorphcfg.xml");
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed copy is shown in place of the success message, and the
+                            // button stays enabled to try again.
+                            MessageBox.Show(ex.Message + "\n" +
+                                            ex.Data + "\n" +
+                                            ex.GetBaseException() + "\n" +
+                                            ex.InnerException);
+                            UpdateStatusBar("Ready");
+                            return;
+                        }
                     }
 
                     MessageBox.Show(@"All bad references removed." + "\n\n" +

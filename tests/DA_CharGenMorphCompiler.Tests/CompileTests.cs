@@ -45,6 +45,26 @@ namespace DA_CharGenMorphCompiler.Tests
         }
 
         [Fact]
+        public void Compile_WhenTheCopyToTheOverrideFails_ReportsNoSuccess()
+        {
+            Driver.Reset();
+            Driver.WriteMod(Path.Combine(Driver.s_daoOverride, "modA"), "skins=s1");
+            Driver.WriteMod(Path.Combine(Driver.s_daoOverride, "modB"), "skins=s2");
+            // A folder where the compiled file goes makes the copy fail. Mono copies into a
+            // folder, so it holds a folder of the same name as well.
+            Directory.CreateDirectory(Path.Combine(Driver.s_daoOverride, "chargenmorphcfg.xml", "chargenmorphcfg.xml"));
+            using (var answerer = new Answerer())
+            using (var form = Driver.Start(DA_Mode.DAO))
+            {
+                Driver.Click(form, "button_CompileConflicting");
+
+                Assert.Contains(Path.Combine(Driver.s_daoOverride, "chargenmorphcfg.xml"), answerer.Messages.Single());
+                Assert.False(Driver.Get<Button>(form, "button_RemoveBadRefs").Enabled);
+                Assert.True(Driver.Get<Button>(form, "button_CompileConflicting").Enabled);
+            }
+        }
+
+        [Fact]
         public void Compile_InDa2Mode_PrependsTheIconicHeads()
         {
             Driver.Reset();

@@ -65,6 +65,22 @@ namespace DA_CharGenMorphCompiler.Tests
         }
 
         [Fact]
+        public void RemoveBadReferences_WhenTheCopyToTheOverrideFails_ReportsNoSuccess()
+        {
+            using (var answerer = new Answerer())
+            using (var form = CompileModWithBadReferences())
+            {
+                var s_target = Path.Combine(Driver.s_daoOverride, "chargenmorphcfg.xml");
+                File.Delete(s_target);
+                Directory.CreateDirectory(Path.Combine(s_target, "chargenmorphcfg.xml"));
+                Driver.Click(form, "button_RemoveBadRefs");
+
+                Assert.Contains(s_target, answerer.Messages.Last());
+                Assert.DoesNotContain(answerer.Messages, s => s.StartsWith("All bad references removed"));
+            }
+        }
+
+        [Fact]
         public void GetERFStrings_ReadsTheNamesOfBothLayouts()
         {
             var s_file = Path.Combine(Path.GetTempPath(), "DA_CharGenMorphCompiler.Tests.erf");
