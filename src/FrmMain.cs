@@ -2835,10 +2835,9 @@ namespace DA_CharGenMorphCompiler
         private String GetRegistryInfo()
         {
             // First see if there is a BioWare install key.
-            var localMachine32 = Registry.LocalMachine;
             // Lookup order: the Wow6432Node key first, then the plain key, then the two uninstall
             // entries. The first key found wins, even when a later one holds a different path.
-            var key = localMachine32.OpenSubKey(daMode == DA_Mode.DAO
+            var key = Registry.LocalMachine.OpenSubKey(daMode == DA_Mode.DAO
                 ? @"SOFTWARE\Wow6432Node\BioWare\Dragon Age"
                 : @"SOFTWARE\Wow6432Node\BioWare\Dragon Age 2");
             if (key != null)
@@ -2861,14 +2860,13 @@ namespace DA_CharGenMorphCompiler
                 : @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{F2E23139-3404-4E3C-9855-7724415D62A5}");
             if (key != null)
             {
-                var foo = key.GetValue("Readme").ToString();
+                var s_readmePath = key.GetValue("Readme").ToString();
 
                 // The uninstall entries hold the readme path, so the install folder is everything
                 // before "\docs\readme". "D:\Games\DA\docs\readme.rtf" gives "D:\Games\DA".
                 // IndexOf returns -1 when the marker is absent, and Substring then throws.
-                var index = foo.IndexOf(@"\docs\readme");
-                var new_string = foo.Substring(0, index);
-                return new_string;
+                var index = s_readmePath.IndexOf(@"\docs\readme");
+                return s_readmePath.Substring(0, index);
             }
 
             // Then the uninstall key 64 bit
@@ -2877,11 +2875,10 @@ namespace DA_CharGenMorphCompiler
                 : @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{F2E23139-3404-4E3C-9855-7724415D62A5}");
             if (key != null)
             {
-                var foo = key.GetValue("Readme").ToString();
+                var s_readmePath = key.GetValue("Readme").ToString();
 
-                var index = foo.IndexOf(@"\docs\readme");
-                var new_string = foo.Substring(0, index);
-                return new_string;
+                var index = s_readmePath.IndexOf(@"\docs\readme");
+                return s_readmePath.Substring(0, index);
             }
 
             // null means no install key was found in any of the four places.
