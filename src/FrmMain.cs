@@ -1026,12 +1026,11 @@ namespace DA_CharGenMorphCompiler
                 // of the casts below.
                 var l_size = xs.Length;
                 var l_unneededFromEndSize = l_size - 155;
+                var tailBytes = new Byte[l_unneededFromEndSize];
                 xs.Position = 155;
-                var array = new Byte[l_unneededFromEndSize];
-                xs.Position = 155;
-                xs.Read(array, 0, (int)l_unneededFromEndSize);
+                xs.Read(tailBytes, 0, (int)l_unneededFromEndSize);
                 xs.Position = 56;
-                xs.Write(array, 0, (int)l_unneededFromEndSize);
+                xs.Write(tailBytes, 0, (int)l_unneededFromEndSize);
                 // After the shift, the last 99 bytes are a stale copy of the old end. SetLength
                 // cuts them off; without it they would appear twice.
                 xs.SetLength(l_size - 99);
@@ -1054,40 +1053,40 @@ namespace DA_CharGenMorphCompiler
                     // This step depends on /morph_config/heads/human_male, and human_female
                     // further down, being present in the output. SelectSingleNode returns null
                     // when an element is missing, and PrependChild then throws.
-                    var xmlNode = xmlDocument.SelectSingleNode("/morph_config/heads/human_male");
+                    var headsNode = xmlDocument.SelectSingleNode("/morph_config/heads/human_male");
                     // These entries are inserted after MakeList has run, so they are not checked
                     // against names already merged. A source file that lists one of these
                     // resources ends up with it twice.
-                    var xmlNode1 = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
+                    var resourceNode = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
                     var xmlAttribute = xmlDocument.CreateAttribute("name");
                     xmlAttribute.Value = "hm_iconicmale.mop";
 
-                    xmlNode1.Attributes.Append(xmlAttribute);
+                    resourceNode.Attributes.Append(xmlAttribute);
                     // PrependChild puts each new entry before the current first child. The two
                     // calls for a category therefore leave the second-added name first and the
                     // first-added name second, both ahead of every merged head. For human_male the
                     // order is hm_iconicmale_nomark.mop, then hm_iconicmale.mop.
-                    xmlNode.PrependChild(xmlNode1);
+                    headsNode.PrependChild(resourceNode);
 
-                    xmlNode1 = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
+                    resourceNode = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
                     xmlAttribute = xmlDocument.CreateAttribute("name");
                     xmlAttribute.Value = "hm_iconicmale_nomark.mop";
 
-                    xmlNode1.Attributes.Append(xmlAttribute);
-                    xmlNode.PrependChild(xmlNode1);
+                    resourceNode.Attributes.Append(xmlAttribute);
+                    headsNode.PrependChild(resourceNode);
 
-                    xmlNode = xmlDocument.SelectSingleNode("/morph_config/heads/human_female");
-                    xmlNode1 = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
+                    headsNode = xmlDocument.SelectSingleNode("/morph_config/heads/human_female");
+                    resourceNode = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
                     xmlAttribute = xmlDocument.CreateAttribute("name");
                     xmlAttribute.Value = "hf_iconicfemale.mop";
-                    xmlNode1.Attributes.Append(xmlAttribute);
-                    xmlNode.PrependChild(xmlNode1);
+                    resourceNode.Attributes.Append(xmlAttribute);
+                    headsNode.PrependChild(resourceNode);
 
-                    xmlNode1 = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
+                    resourceNode = xmlDocument.CreateNode(XmlNodeType.Element, "resource", null);
                     xmlAttribute = xmlDocument.CreateAttribute("name");
                     xmlAttribute.Value = "hf_iconicfemale_normark.mop";
-                    xmlNode1.Attributes.Append(xmlAttribute);
-                    xmlNode.PrependChild(xmlNode1);
+                    resourceNode.Attributes.Append(xmlAttribute);
+                    headsNode.PrependChild(resourceNode);
 
                     // Finalise to chargenmorphcfg.xml
                     xmlDocument.Save(outputfile);
