@@ -563,16 +563,16 @@ namespace DA_CharGenMorphCompiler
                     if (ex is InvalidOperationException)
                     {
                         // XmlSerializer reports where parsing failed as "(line, position)" in its
-                        // message. A message ending "(3, 15)." gives array[0] = "3" and array[1] =
-                        // " 15"; a message without them gives an empty string.
+                        // message. A message ending "(3, 15)." gives linePositionParts[0] = "3" and
+                        // linePositionParts[1] = " 15"; a message without them gives an empty string.
                         var linePosStart = ex.Message.IndexOf("(") + 1;
                         var linePosEnd = Math.Max(ex.Message.IndexOf(")"), linePosStart);
                         var linePosition = ex.Message.Substring(linePosStart, linePosEnd - linePosStart);
-                        var array = linePosition.Split(',');
+                        var linePositionParts = linePosition.Split(',');
                         s_extraMessage = ex.Data.Contains("FileDeserializeError")
                             ? ex.Data["FileDeserializeError"] +
                               " - Invalid character encountered in xml file - check in the vicinity of line number " +
-                              array[0] + ", position" + array[1] +
+                              linePositionParts[0] + ", position" + linePositionParts[1] +
                               " to track down the problem in the xml file.\n\n"
                             : "\n\n";
                     }
@@ -720,10 +720,10 @@ namespace DA_CharGenMorphCompiler
                     var i_dupeCounter = 1;
 
                     // The backup folder is named after the file's parent directory. For
-                    // ...\override\modA\chargenmorphcfg.xml, array[Length - 2] is "modA". Either
-                    // separator splits, as Mono lists paths with '/'.
-                    var array = Regex.Split(treeView_DetectedXmls.Nodes["Files"].Nodes[r].Text, @"[\\/]");
-                    var s_parDuringBU = array[array.Length - 2];
+                    // ...\override\modA\chargenmorphcfg.xml, pathParts[Length - 2] is "modA".
+                    // Either separator splits, as Mono lists paths with '/'.
+                    var pathParts = Regex.Split(treeView_DetectedXmls.Nodes["Files"].Nodes[r].Text, @"[\\/]");
+                    var s_parDuringBU = pathParts[pathParts.Length - 2];
                     // When two mods share a parent folder name, later copies go to modA_1, modA_2
                     // and so on; the loop takes the first suffix not yet used in this run's
                     // folder.
@@ -1112,8 +1112,8 @@ namespace DA_CharGenMorphCompiler
             // Ensure a valid path, especially on the first run.
             if (Directory.Exists(OverridePath) && !String.IsNullOrWhiteSpace(OverridePath))
             {
-                // Get the candidate paths and send to array.
-                var array = Directory.GetFiles(OverridePath, "chargenmorphcfg.xml", SearchOption.AllDirectories);
+                // Get the candidate paths.
+                var xmlFiles = Directory.GetFiles(OverridePath, "chargenmorphcfg.xml", SearchOption.AllDirectories);
 
                 //  Stage 1: Populate TreeView
                 treeView_DetectedXmls.Nodes["Files"].Nodes.Clear();
@@ -1154,19 +1154,19 @@ namespace DA_CharGenMorphCompiler
                 // Directory.GetFiles searched every subfolder, so a previously compiled file at
                 // the override root is listed like any mod file. Full paths are unique and never
                 // equal "Internal_CharGen", so Dictionary.Add cannot meet a duplicate key.
-                for (var i = 0; i < array.Length; i++)
+                for (var i = 0; i < xmlFiles.Length; i++)
                 {
                     if (WriteToList)
                     {
-                        UpdateStatusBar("Deserialising " + array[i]);
+                        UpdateStatusBar("Deserialising " + xmlFiles[i]);
                     }
                     if (WriteToList)
                     {
                         // A file that fails to deserialize throws out of this loop. DeserializeXml
                         // attaches the path so the compile handler can name the file.
-                        l_MorphFiles.Add(array[i], DeserializeXml(array[i]));
+                        l_MorphFiles.Add(xmlFiles[i], DeserializeXml(xmlFiles[i]));
                     }
-                    treeView_DetectedXmls.Nodes["Files"].Nodes.Add(array[i], array[i], 3, 3);
+                    treeView_DetectedXmls.Nodes["Files"].Nodes.Add(xmlFiles[i], xmlFiles[i], 3, 3);
                 }
 
                 treeView_DetectedXmls.ExpandAll();
