@@ -2987,7 +2987,7 @@ namespace DA_CharGenMorphCompiler
                     // element. The round trip at the end re-indents the document.
                     xDoc.PreserveWhitespace = true;
                     xDoc.LoadXml(s_contents);
-                    MemoryStream s2;
+                    MemoryStream reformatStream;
                     for (var i = 0; i < 6; i++)
                     {
                         String s_nodecat;
@@ -3216,17 +3216,17 @@ namespace DA_CharGenMorphCompiler
                     }
 
                     // Round-trip through a stream to reformat the document
-                    s2 = new MemoryStream();
+                    reformatStream = new MemoryStream();
                     // Saving to memory and reloading with PreserveWhitespace off drops the
                     // whitespace-only nodes. The final Save then writes freshly indented XML
                     // without the blank lines left where elements were removed.
-                    xDoc.Save(s2);
-                    s2.Position = 0;
+                    xDoc.Save(reformatStream);
+                    reformatStream.Position = 0;
                     xDoc.PreserveWhitespace = false;
-                    xDoc.Load(s2);
+                    xDoc.Load(reformatStream);
                     xDoc.Save(Application.StartupPath + @"\chargenmorphcfg.xml");
 
-                    s2.Close();
+                    reformatStream.Close();
 
 
                     // Same rule as after a compile: the copy is skipped when the application lives
@@ -3303,7 +3303,7 @@ namespace DA_CharGenMorphCompiler
         {
             try
             {
-                    String target = "http://members.example/index.php?id=1";
+                String target = "http://members.example/index.php?id=1";
 
                 if (target != null && target.StartsWith("http")) // If a valid target is found naivgate to it.
                 {
