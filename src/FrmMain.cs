@@ -395,7 +395,7 @@ namespace DA_CharGenMorphCompiler
 
         private void button_CompileConflicting_Click(object sender, EventArgs e)
         {
-            var b_DoThreadStuff = false;
+            var b_DoCompile = false;
             var b_DoBadReferencesMaker = false;
             var b_OneXML = false;
 
@@ -427,7 +427,7 @@ namespace DA_CharGenMorphCompiler
                     }
                     else
                     {
-                        b_DoThreadStuff = true;
+                        b_DoCompile = true;
                     }
                 }
                 else
@@ -443,7 +443,7 @@ namespace DA_CharGenMorphCompiler
             {
                 // The single-file branch skips the path checks; that file was found through
                 // OverridePath during the scan just above.
-                b_DoThreadStuff = true;
+                b_DoCompile = true;
                 b_OneXML = true;
             }
             else if (treeView_DetectedXmls.Nodes["Files"].Nodes.Count == 0)
@@ -454,7 +454,7 @@ namespace DA_CharGenMorphCompiler
                     MessageBoxIcon.Error);
             }
 
-            if (b_DoThreadStuff)
+            if (b_DoCompile)
             {
                 try
                 {
@@ -2812,11 +2812,11 @@ namespace DA_CharGenMorphCompiler
         {
             // Looks only in the DAO Addins folder under My Documents. A missing folder yields an
             // empty list rather than an error.
-            var s_overrideDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
-                                @"\BioWare\Dragon Age\Addins";
-            if (Directory.Exists(s_overrideDir))
+            var s_addinsDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
+                              @"\BioWare\Dragon Age\Addins";
+            if (Directory.Exists(s_addinsDir))
             {
-                var s_candidateList = Directory.GetFiles(s_overrideDir, "*.erf", SearchOption.AllDirectories).ToList();
+                var s_candidateList = Directory.GetFiles(s_addinsDir, "*.erf", SearchOption.AllDirectories).ToList();
 
                 var ret = new List<String>();
                 foreach (var erf in s_candidateList)
